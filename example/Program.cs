@@ -8,8 +8,11 @@ using System.Linq;
 /// </summary>
 public static class Program
 {
-	const string Usage = "commands: aim NAME [N], fire, click X Y, key NAME, wait SECONDS";
+	const string Usage = "commands: aim NAME [N], fire [X Y], click X Y, key NAME, wait SECONDS";
 	static GameObject aimed;
+
+	// A touch on the fire area, from the bottom-left as the engine gives touches.
+	public static Vector2 FireArea { get { return new Vector2(Screen.width - Screen.height * 0.16f, Screen.height * 0.3f); } }
 
 	public static void Main()
 	{
@@ -45,8 +48,7 @@ public static class Program
 				Console.WriteLine("nothing active named or tagged " + words[1] + " " + n);
 			break;
 		case "fire":
-			// A touch on the fire area, from the bottom-left as the engine gives touches.
-			Host.Frame(new[] { new Vector2(Screen.width - Screen.height * 0.16f, Screen.height * 0.3f) });
+			Host.Frame(words.Length > 2 ? new[] { FireArea, new Vector2(float.Parse(words[1]), float.Parse(words[2])) } : new[] { FireArea });
 			break;
 		case "click":
 			Host.Frame(null, new Vector2(float.Parse(words[1]), float.Parse(words[2])));

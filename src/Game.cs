@@ -89,7 +89,13 @@ public class Game : MonoBehaviour {
 	}
 
 	void Start () {
+		// Static state outlives a scene load, so a new scene clears it here.
 		isPause = false;
+		isGameOver = false;
+		lastWaveRemTime = 0;
+		Hit_Body.showNextWave = false;
+		Hit_Body.showFinalWave = false;
+		Hit_Body.showGameEnd = false;
 		loop = 0;
 		temp = 0f;
 		PauseStrt = 0f;
@@ -200,8 +206,7 @@ public class Game : MonoBehaviour {
 			PlayerPrefs.Save ();
 		}
 
-		// Only the last touch in the list sets istexFire. An earlier touch on the button is
-		// overwritten by a later touch anywhere else.
+		// Fire is held while any touch is on the button: the loop stops at the first one found there.
 		if (Input.touchCount > 0) {
 			for (int i = 0; i < Input.touchCount; i++) {
 				Touch touch = Input.GetTouch(i);
@@ -210,6 +215,7 @@ public class Game : MonoBehaviour {
 				// the top-left. This rect is tested in touch space.
 				if (rectFire.Contains (touch.position)) {
 					istexFire = true;
+					break;
 				} else {
 					istexFire = false;
 				}
@@ -454,12 +460,6 @@ public class Game : MonoBehaviour {
 			isGameOver = true;
 			displaySeconds = 0;
 			displayMinutes = 0;
-			// Here TotalScore only goes up to this run's total when it is lower. The game-over
-			// buttons below add the run's total again.
-			if (PlayerPrefs.GetInt ("TotalScore") < (PlayerPrefs.GetInt ("CurrentScore") + PlayerPrefs.GetInt ("BonusScore"))) {
-				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("CurrentScore") + PlayerPrefs.GetInt ("BonusScore"));
-				PlayerPrefs.Save ();
-			}
 		}
 
 		//TIMER display logic end here
