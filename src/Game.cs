@@ -96,6 +96,7 @@ public class Game : MonoBehaviour {
 		Hit_Body.showNextWave = false;
 		Hit_Body.showFinalWave = false;
 		Hit_Body.showGameEnd = false;
+		Hit_Body.pendingScore = 0;
 		loop = 0;
 		temp = 0f;
 		PauseStrt = 0f;

@@ -34,6 +34,11 @@ public class Hit_Body : AS_BulletHiter
 	public static bool showNextWave = false;
 	public static bool showFinalWave = false;
 	public static bool showGameEnd  = false;
+	/// <summary>
+	/// Points of kills still in WaitnIncrementScore's wait, so a kill inside another's wait counts
+	/// them in its score.
+	/// </summary>
+	public static int pendingScore = 0;
 
 	public Texture2D texNextWavePoint;
 	public Texture2D texFinalWavePoint;
@@ -336,49 +341,60 @@ public class Hit_Body : AS_BulletHiter
 
 
 	/// <summary>
-	/// Thresholds are checked by equality against CurrentScore before this kill's 5 points are
-	/// added. Example: the wave 1 banner shows on the kill that finds 5, and the score then becomes
-	/// 10.
+	/// Thresholds are checked by equality against CurrentScore, plus the points of kills still
+	/// waiting, before this kill's 5 points are added. Example: the wave 1 banner shows on the kill
+	/// that finds 5, and the score then becomes 10.
 	/// </summary>
 	IEnumerator WaitnIncrementScore()
 	{
+		int score = PlayerPrefs.GetInt("CurrentScore") + pendingScore;
+		pendingScore += 5;
+		bool raisedBanner = true;
 
 // For wavePoint's Sniper Cnt
-		if (PlayerPrefs.GetInt("CurrentScore") == 5 && (PlayerPrefs.GetInt ("WavePoints") == 1))
+		if (score == 5 && (PlayerPrefs.GetInt ("WavePoints") == 1))
 		{
 			showNextWave = true;
 		}
-		else if (PlayerPrefs.GetInt("CurrentScore") == 20 && (PlayerPrefs.GetInt ("WavePoints") == 2))
+		else if (score == 20 && (PlayerPrefs.GetInt ("WavePoints") == 2))
 		{
 			showNextWave = true;
 		}
-		else if (PlayerPrefs.GetInt("CurrentScore") == 40 && (PlayerPrefs.GetInt ("WavePoints") == 3))
+		else if (score == 40 && (PlayerPrefs.GetInt ("WavePoints") == 3))
 		{
 			showNextWave = true;
 		}
-		else if (PlayerPrefs.GetInt("CurrentScore") == 65 && (PlayerPrefs.GetInt ("WavePoints") == 4))
+		else if (score == 65 && (PlayerPrefs.GetInt ("WavePoints") == 4))
 		{
 			showNextWave = true;
 		}
-		else if (PlayerPrefs.GetInt("CurrentScore") == 95 && (PlayerPrefs.GetInt ("WavePoints") == 5))
+		else if (score == 95 && (PlayerPrefs.GetInt ("WavePoints") == 5))
 		{
 			showFinalWave = true;
 		}
-		else if (PlayerPrefs.GetInt("CurrentScore") == 140 && (PlayerPrefs.GetInt ("WavePoints") == 6))
+		else if (score == 140 && (PlayerPrefs.GetInt ("WavePoints") == 6))
 		{
 			showGameEnd = true;
 		}
+		else
+		{
+			raisedBanner = false;
+		}
 
-		// Banners stay up for 4 s. Kills inside that window all read the same score, because the 5
-		// points are added only after the wait.
+		// Banners stay up for 4 s. Kills inside that window count this kill's 5 through pendingScore.
 		yield return new WaitForSeconds(4);
 
+		pendingScore -= 5;
 		PlayerPrefs.SetInt("CurrentScore", PlayerPrefs.GetInt ("CurrentScore") + 5);
 		PlayerPrefs.Save(); 
 		
-		// showGameEnd is not cleared here, so the end screen stays up once it has been raised.
-		showNextWave = false;
-		showFinalWave = false;
+		// Only the kill that raised a banner hides it. showGameEnd is not cleared here, so the end
+		// screen stays up once it has been raised.
+		if(raisedBanner)
+		{
+			showNextWave = false;
+			showFinalWave = false;
+		}
 	}
 
 

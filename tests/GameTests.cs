@@ -209,6 +209,14 @@ public class GameTests
 		}
 		Assert.True(GameObject.Find("SoldierMan").activeSelf);
 		Assert.Equal(9, KillWave());
+
+		// The second kill inside the first one's 4 s wait still finds the threshold.
+		NewGame();
+		Kill(Find("Enemy"));
+		Host.Wait(0.6f);
+		Kill(Host.Live().Where(o => o.tag == "Enemy").ElementAt(1));
+		Host.Frame();
+		Assert.True(Drew("texture texNextWavePoint"));
 	}
 
 	[Fact]
