@@ -399,45 +399,44 @@ public class Hit_Body : AS_BulletHiter
 
 
 	/// <summary>
-	/// Bonus totals form a chain checked by equality: 0+5=5, +8=13, +10=23, +15=38, +18=56, +20=76.
-	/// Each step needs both the exact previous total and its own wave, so at most one step applies
-	/// per call.
+	/// Each wave adds its own bonus: 5, 8, 10, 15, 18, 20. Every soldier's Update schedules this
+	/// call, and the first one to run clears lastWaveRemTime, so the others credit nothing.
 	/// </summary>
 	public void showOffIncrementedBonus()
 	{
 		showBonusAcheivement = false;
 		print ("BonusScore: " + PlayerPrefs.GetInt ("BonusScore"));
-		if (PlayerPrefs.GetInt("BonusScore") == 0  &&  (PlayerPrefs.GetInt ("WavePoints") == 2))
+		if (Game.lastWaveRemTime > 0 &&  (PlayerPrefs.GetInt ("WavePoints") == 2))
 		{
 			PlayerPrefs.SetInt("BonusScore", PlayerPrefs.GetInt ("BonusScore") + 5);
 			PlayerPrefs.Save(); 
 			Game.lastWaveRemTime = 0;
 		}
-		if (PlayerPrefs.GetInt("BonusScore") == 5  &&  (PlayerPrefs.GetInt ("WavePoints") == 3))
+		if (Game.lastWaveRemTime > 0 &&  (PlayerPrefs.GetInt ("WavePoints") == 3))
 		{
 			PlayerPrefs.SetInt("BonusScore", PlayerPrefs.GetInt ("BonusScore") + 8);
 			PlayerPrefs.Save(); 
 			Game.lastWaveRemTime = 0;
 		}
-		if (PlayerPrefs.GetInt("BonusScore") == 13  &&  (PlayerPrefs.GetInt ("WavePoints") == 4))
+		if (Game.lastWaveRemTime > 0 &&  (PlayerPrefs.GetInt ("WavePoints") == 4))
 		{
 			PlayerPrefs.SetInt("BonusScore", PlayerPrefs.GetInt ("BonusScore") + 10);
 			PlayerPrefs.Save(); 
 			Game.lastWaveRemTime = 0;
 		}
-		if (PlayerPrefs.GetInt("BonusScore") == 23  &&  (PlayerPrefs.GetInt ("WavePoints") == 5))
+		if (Game.lastWaveRemTime > 0 &&  (PlayerPrefs.GetInt ("WavePoints") == 5))
 		{
 			PlayerPrefs.SetInt("BonusScore", PlayerPrefs.GetInt ("BonusScore") + 15);
 			PlayerPrefs.Save(); 
 			Game.lastWaveRemTime = 0;
 		}
-		if (PlayerPrefs.GetInt("BonusScore") == 38  &&  (PlayerPrefs.GetInt ("WavePoints") == 6))
+		if (Game.lastWaveRemTime > 0 &&  (PlayerPrefs.GetInt ("WavePoints") == 6))
 		{
 			PlayerPrefs.SetInt("BonusScore", PlayerPrefs.GetInt ("BonusScore") + 18);
 			PlayerPrefs.Save(); 
 			Game.lastWaveRemTime = 0;
 		}
-		if (PlayerPrefs.GetInt("BonusScore") == 56 && (PlayerPrefs.GetInt ("WavePoints") == 7))
+		if (Game.lastWaveRemTime > 0 && (PlayerPrefs.GetInt ("WavePoints") == 7))
 		{
 			PlayerPrefs.SetInt("BonusScore", PlayerPrefs.GetInt ("BonusScore") + 20);
 			PlayerPrefs.Save(); 

@@ -236,6 +236,11 @@ public class GameTests
 		Host.Wait(8);
 		Assert.Equal(2, PlayerPrefs.GetInt("WavePoints"));
 		Assert.Equal(0, PlayerPrefs.GetInt("BonusScore"));
+		// A bonus missed on wave 1 does not hold back wave 3's, earned by clearing wave 2 with 17 s left.
+		Host.Wait(28);
+		KillWave();
+		Host.Wait(8);
+		Assert.Equal(8, PlayerPrefs.GetInt("BonusScore"));
 	}
 
 	[Fact]
