@@ -14,7 +14,7 @@ public class Game : MonoBehaviour {
 	public Texture2D pauseBG;
 	public Texture2D GameOverBG;
 	public Texture2D head;
-	private bool istexFire;
+	private bool isFireHeld;
 
 	public static bool isPause = false;
 	public static bool isGameOver;
@@ -45,10 +45,10 @@ public class Game : MonoBehaviour {
 	private float restSeconds;
 	private float roundedRestSeconds;
 
-	private float temp;
+	private float waveStartTime;
 
-	private float PauseStrt;
-	private float PauseEnd;
+	private float pauseStartTime;
+	private float pausedSeconds;
 
 	private bool remTimeSaved = true;
 	public static int lastWaveRemTime;
@@ -98,9 +98,9 @@ public class Game : MonoBehaviour {
 		Hit_Body.showGameEnd = false;
 		Hit_Body.pendingScore = 0;
 		loop = 0;
-		temp = 0f;
-		PauseStrt = 0f;
-		PauseEnd = 0f;
+		waveStartTime = 0f;
+		pauseStartTime = 0f;
+		pausedSeconds = 0f;
 		countDownSeconds = 45f;
 	}
 	
@@ -109,12 +109,12 @@ public class Game : MonoBehaviour {
 		//first wave begin
 
 		if (PlayerPrefs.GetInt ("CurrentScore") > 5 && PlayerPrefs.GetInt ("WavePoints") == 1) {
-			// temp marks the start of the new wave for the timer in OnGUI. It must be set in the
-			// same frame that PauseEnd is cleared and countDownSeconds is replaced.
-			temp = Time.time;
+			// waveStartTime marks the start of the new wave for the timer in OnGUI. It must be set in the
+			// same frame that pausedSeconds is cleared and countDownSeconds is replaced.
+			waveStartTime = Time.time;
 			remTimeSaved = true;
 			StartCoroutine (WaitnResetTime ());
-			PauseEnd = 0f;
+			pausedSeconds = 0f;
 			countDownSeconds = 60f;
 			wavePoint2.SetActive (true);
 			wavePoint1.SetActive(false);
@@ -125,10 +125,10 @@ public class Game : MonoBehaviour {
 		//second wave
 
 		if (PlayerPrefs.GetInt ("CurrentScore") > 20 && PlayerPrefs.GetInt ("WavePoints") == 2) {
-			temp = Time.time;
+			waveStartTime = Time.time;
 			remTimeSaved = true;
 			StartCoroutine (WaitnResetTime ());
-			PauseEnd = 0f;
+			pausedSeconds = 0f;
 			countDownSeconds = 70f;
 			wavePoint3.SetActive (true);
 			wavePoint2.SetActive(false);
@@ -140,10 +140,10 @@ public class Game : MonoBehaviour {
 		//third wave
 
 		if (PlayerPrefs.GetInt ("CurrentScore") > 40 && PlayerPrefs.GetInt ("WavePoints") == 3) {
-			temp = Time.time;
+			waveStartTime = Time.time;
 			remTimeSaved = true;
 			StartCoroutine (WaitnResetTime ());
-			PauseEnd = 0f;
+			pausedSeconds = 0f;
 			countDownSeconds = 90f;
 			wavePoint1.SetActive(true);
 			wavePoint2.SetActive(true);
@@ -165,10 +165,10 @@ public class Game : MonoBehaviour {
 		//fourth wave
 
 		if (PlayerPrefs.GetInt ("CurrentScore") > 65 && PlayerPrefs.GetInt ("WavePoints") == 4) {
-			temp = Time.time;
+			waveStartTime = Time.time;
 			remTimeSaved = true;
 			StartCoroutine (WaitnResetTime ());
-			PauseEnd = 0f;
+			pausedSeconds = 0f;
 			countDownSeconds = 105f;
 			wavePoint1.SetActive(true);
 			wavePoint3.SetActive(true);
@@ -187,10 +187,10 @@ public class Game : MonoBehaviour {
 		//fifth wave
 
 		if (PlayerPrefs.GetInt ("CurrentScore") > 95 && PlayerPrefs.GetInt ("WavePoints") == 5) {
-			temp = Time.time;
+			waveStartTime = Time.time;
 			remTimeSaved = true;
 			StartCoroutine (WaitnResetTime ());
-			PauseEnd = 0f;
+			pausedSeconds = 0f;
 			countDownSeconds = 120f;
 			wavePoint1.SetActive(true);
 			wavePoint2.SetActive(true);
@@ -215,14 +215,14 @@ public class Game : MonoBehaviour {
 				// Touch positions start at the bottom-left of the screen, while GUI rects start at
 				// the top-left. This rect is tested in touch space.
 				if (rectFire.Contains (touch.position)) {
-					istexFire = true;
+					isFireHeld = true;
 					break;
 				} else {
-					istexFire = false;
+					isFireHeld = false;
 				}
 			}
 		} else {
-			istexFire = false;
+			isFireHeld = false;
 		}
 	}
 	
@@ -355,7 +355,7 @@ public class Game : MonoBehaviour {
 		if (GUI.Button (new Rect (Screen.width * 0.875f, Screen.height * 0.02f, Screen.width * 0.07f, Screen.height * 0.1f), string.Empty, guiSkin.customStyles [15])) {
 			isPause = true;
 			PlayerPrefs.SetInt("ShowAdmob",1);
-			PauseStrt = Time.time;
+			pauseStartTime = Time.time;
 		}
 
 		if (!isPause && !isGameOver) {
@@ -371,7 +371,7 @@ public class Game : MonoBehaviour {
 			}
 			// Shoot is called on every OnGUI pass while the button is held, which can be more than
 			// once per frame.
-			if (istexFire) {
+			if (isFireHeld) {
 				GUI.DrawTexture (new Rect (Screen.width - Screen.width * 0.2f, Screen.height * 0.6f, Screen.width * 0.15f, Screen.height * 0.25f),texFireFocus);
 				gunHanddle.Shoot();
 			} else {
@@ -382,7 +382,7 @@ public class Game : MonoBehaviour {
 			if (Input.GetKeyUp (KeyCode.Escape)) {
 				PlayerPrefs.SetInt("ShowAdmob",1);
 				isPause = true;
-				PauseStrt = Time.time;
+				pauseStartTime = Time.time;
 			}
 		}
 
@@ -390,8 +390,8 @@ public class Game : MonoBehaviour {
 			GUI.DrawTexture (new Rect (Screen.width * 0.00f, Screen.height * 0.00f, Screen.width * 1f, Screen.height * 1f), pauseBG);
 			if (GUI.Button (new Rect (Screen.width * 0.425f, Screen.height * 0.475f, Screen.width * 0.2f, Screen.height * 0.15f), string.Empty, guiSkin.customStyles [7])) {
 				isPause = false;
-				// Each pause's length is added to PauseEnd, so several pauses in one wave add up.
-				PauseEnd = Time.time - PauseStrt + PauseEnd;
+				// Each pause's length is added to pausedSeconds, so several pauses in one wave add up.
+				pausedSeconds = Time.time - pauseStartTime + pausedSeconds;
 			}
 			// Restarting reloads the scene. Awake then resets the saved score and wave keys.
 			// isPause is static, so it has to be cleared here.
@@ -437,13 +437,13 @@ public class Game : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("CurrentScore") < 10 && PlayerPrefs.GetInt ("WavePoints") == 1) {
 			guiTime = Time.time - startTime;
 		} else if (PlayerPrefs.GetInt ("CurrentScore") > 9 && PlayerPrefs.GetInt ("WavePoints") > 1) {
-			guiTime = Time.time - temp;
+			guiTime = Time.time - waveStartTime;
 		}
 
 		// Remaining time is the wave length minus time since the wave began, plus all paused time.
-		// Example: a 60 s wave, 20 s elapsed and 5 s paused gives 45 s left. PauseEnd is zeroed at
+		// Example: a 60 s wave, 20 s elapsed and 5 s paused gives 45 s left. pausedSeconds is zeroed at
 		// each wave start, so pauses only count toward the wave they happened in.
-		restSeconds = countDownSeconds - guiTime + PauseEnd;
+		restSeconds = countDownSeconds - guiTime + pausedSeconds;
 		// Rounding up means the clock shows 1 until the time has fully run out, so game over
 		// starts only once restSeconds reaches zero or below.
 		roundedRestSeconds = Mathf.CeilToInt (restSeconds);
